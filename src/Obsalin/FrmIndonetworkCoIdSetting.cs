@@ -1,11 +1,16 @@
 using System;
 using System.Collections.Generic;
+using System.Windows.Forms;
 using Sunny.UI;
 
 namespace Obsalin
 {
   public partial class FrmIndonetworkCoIdSetting : UIEditForm
   {
+    public FrmIndonetworkCoIdSetting(AppSettings cfg)
+    {
+      Controls.Add(new PropertyGrid { SelectedObject = cfg, Dock = DockStyle.Fill });
+    }
   }
 
   public class AppSession

@@ -4,4 +4,11 @@ namespace Obsalin
     {
         public IndonetworkUserData data { get; set; }
     }
+
+    public class IndonetworkUserData
+    {
+        public string name { get; set; }
+
+        public string phone { get; set; }
+    }
 }
