@@ -2,10 +2,7 @@
  * Connects one account's worker form to the host's plugin interface. The constructor builds the
  * worker and a settings form around it. Every later call is passed on to the worker.
  */
-using Microsoft.CSharp.RuntimeBinder;
-using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
-using System.Windows.Forms;
 
 namespace Obsalin;
 
